@@ -31,6 +31,7 @@ namespace MiraRex
             this.lock_checkBox = new System.Windows.Forms.CheckBox();
             this.y_pos_button = new System.Windows.Forms.Button();
             this.y_neg_button = new System.Windows.Forms.Button();
+            this.home_button = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label1
@@ -163,6 +164,18 @@ namespace MiraRex
             this.y_neg_button.MouseDown += new System.Windows.Forms.MouseEventHandler(this.y_neg_button_MouseDown);
             this.y_neg_button.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_MouseUp);
             // 
+            // home_button
+            // 
+            this.home_button.FlatAppearance.BorderSize = 0;
+            this.home_button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.home_button.Image = global::MiraRex.Properties.Resources.home;
+            this.home_button.Location = new System.Drawing.Point(104, 151);
+            this.home_button.Name = "home_button";
+            this.home_button.Size = new System.Drawing.Size(78, 78);
+            this.home_button.TabIndex = 10;
+            this.home_button.UseVisualStyleBackColor = true;
+            this.home_button.Click += new System.EventHandler(this.home_button_Click);
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -179,15 +192,18 @@ namespace MiraRex
             this.Controls.Add(this.lock_checkBox);
             this.Controls.Add(this.y_pos_button);
             this.Controls.Add(this.y_neg_button);
+            this.Controls.Add(this.home_button);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.HelpButton = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
             this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "Form1";
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.Text = "Arizona";
             this.TopMost = true;
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.openHelpButton_click);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.Load += new System.EventHandler(this.Form1_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
@@ -211,5 +227,6 @@ namespace MiraRex
         private System.Windows.Forms.Timer timer1;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Button home_button;
     }
 }

@@ -64,7 +64,7 @@ namespace MiraRex
             {
 
                 // Only the first bracketed group of four numbers is used, e.g. "[512;498;1;3021]"
-                // gives x 512, y 498, button 1, time 3021.
+                // gives x 512, y 498, button 1 and speed f 3021, passed on as (X, Y, f, btn).
                 string command = Regex.Match(_buffer, @"\[\d+\;\d+\;\d+\;\d+\]").Value;
                 string[] data = command.Trim(new char[] { ' ', '[', ']', '\r', '\n' }).Split(new char[] { ';' });
 
@@ -73,7 +73,7 @@ namespace MiraRex
                 int button_state = Int32.Parse(data[2]);
                 int time = Int32.Parse(data[3]);
 
-                OnValueReceived?.Invoke(data_x, data_y, button_state, time);
+                OnValueReceived?.Invoke(data_x, data_y, time, button_state);
             }
         }
 
