@@ -107,7 +107,7 @@ namespace MiraRex.Tests
         public void Mouse(string control, string how = "click")
         {
             Point centre = Do(() => { var c = Control<Control>(control); return c.PointToScreen(new Point(c.Width / 2, c.Height / 2)); });
-            Xdo($"mousemove --sync {centre.X} {centre.Y} {how} 1");
+            Xdo($"mousemove {centre.X} {centre.Y} {how} 1");
         }
 
         /// <summary>Waits until the last whole line the stage received is <paramref name="line"/>.</summary>

@@ -1,3 +1,6 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -94,6 +97,41 @@ namespace MiraRex.Tests
                 App.Sent("M250199100");
                 app.Key("Right", "keyup");
                 App.Sent("M250100100");
+            }
+        }
+    
+        [Fact]
+        public void Home_asks_first_and_sends_HOME_only_on_yes()
+        {
+            using (var app = new App())
+            {
+                app.Mouse("home_button");
+                App.Answer("Confirm move", "Yes");
+                App.Until(() => App.Received().Contains("HOME"));
+
+                int homes = App.Received().Count(line => line == "HOME");
+                app.Mouse("home_button");
+                App.Answer("Confirm move", "No");
+                int lines = App.Received().Length;
+                App.Until(() => App.Received().Length > lines + 2);
+                Assert.Equal(homes, App.Received().Count(line => line == "HOME"));
+            }
+        }
+
+        [Fact]
+        public void Caption_help_button_opens_the_help_page()
+        {
+            string viewer = Path.Combine(App.StageDir, "help-viewer");
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > \"$0.url\"\n");
+            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            File.Delete(viewer + ".url");
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            using (var app = new App())
+            {
+                // The caption's help button, as the framework raises it.
+                app.Do(() => App.Call(app.Form, "OnHelpButtonClicked", new CancelEventArgs()));
+                App.Until(() => File.Exists(viewer + ".url") && File.ReadAllText(viewer + ".url").Length > 0);
+                Assert.Equal("http://stagevendor.example/driver/version.php\n", File.ReadAllText(viewer + ".url"));
             }
         }
     }
