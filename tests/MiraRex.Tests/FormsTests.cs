@@ -13,8 +13,11 @@ namespace MiraRex.Tests
         {
             using (var app = new App(speed: 1))
             {
-                app.Key("ctrl+s");
+                // Control is held until the window is there: the modifier is read when S is taken.
+                app.Key("ctrl", "keydown");
+                app.Key("s");
                 App.Until(() => App.OpenForm("Settings") != null);
+                app.Key("ctrl", "keyup");
                 Form settings = App.OpenForm("Settings");
                 Assert.False(app.Do(() => app.Form.TopMost));
                 Assert.Equal("M2215", Text(settings, "stage_textBox"));
@@ -64,8 +67,8 @@ namespace MiraRex.Tests
                 {
                     app.Key("ctrl", "keydown");
                     app.Mouse("button1");
-                    app.Key("ctrl", "keyup");
                     App.Until(() => App.OpenForm("Driver console") != null);
+                    app.Key("ctrl", "keyup");
                     App.Reply("T:2350;B:3300\r");
                     Form console = App.OpenForm("Driver console");
                     Assert.EndsWith("\t[1]\tTemperature:\t23.5\tBattery level\t3300\r\n", Text(console, "log_textBox"));
