@@ -26,7 +26,7 @@ namespace MiraRex.Tests
         [Fact]
         public void Speed_button_and_space_toggle_speed_and_rewrite_config()
         {
-            using (var app = new App(joystick: "NONE"))
+            using (var app = new App())
             {
                 app.Key("space");
                 App.Until(() => new IniReader("config.ini").Speed == 1);
