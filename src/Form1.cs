@@ -615,13 +615,13 @@ namespace MiraRex
             {
                 if (X < 300) X_neg();
                 else if (X > 700) X_pos();
+                else SerialComm.ResetMoves();
 
 
             }
             else
             {
-                // The stop is sent only in the Y branch, so a stick resting near centre with X
-                // further out than Y sends no stop.
+                // A stick resting between 300 and 700 on the axis that is further out sends a stop.
                 if (Y < 300) Y_neg();
                 else if (Y > 700) Y_pos();
                 else SerialComm.ResetMoves();

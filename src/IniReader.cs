@@ -83,9 +83,7 @@ namespace MiraRex
 "Speed={2}\r\n" +
 "Joystick={3}\r\n", com, id, speed.ToString(), joystick);
 
-            // ReadAllText throws if config.ini does not exist, so the new file is never created in
-            // that case.
-            string original = File.ReadAllText("config.ini");
+            string original = File.Exists("config.ini") ? File.ReadAllText("config.ini") : null;
             File.WriteAllText("config.ini", text);
         }
     }

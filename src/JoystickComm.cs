@@ -66,6 +66,7 @@ namespace MiraRex
                 // Only the first bracketed group of four numbers is used, e.g. "[512;498;1;3021]"
                 // gives x 512, y 498, button 1 and speed f 3021, passed on as (X, Y, f, btn).
                 string command = Regex.Match(_buffer, @"\[\d+\;\d+\;\d+\;\d+\]").Value;
+                if (command.Length == 0) return;
                 string[] data = command.Trim(new char[] { ' ', '[', ']', '\r', '\n' }).Split(new char[] { ';' });
 
                 int data_x = Int32.Parse(data[0]);

@@ -92,8 +92,8 @@ namespace MiraRex
 
         #region OpenClose
         /// <summary>
-        /// Handlers are added on every call, so reopening after Close attaches them again and each
-        /// tick then fires more than once.
+        /// Handlers are added on every call and Close takes the timer handlers off again, so a
+        /// reopened link ticks once per interval.
         /// </summary>
         public static void Open()
         {
@@ -151,12 +151,13 @@ namespace MiraRex
             try
             {
                 // Replies can arrive in pieces, so text is gathered until a carriage return ends
-                // the line.
+                // the line; each whole line is taken and the rest kept for the next read.
                 _message += _serial.ReadExisting();
 
-                if (_message.Contains('\r'))
+                while (_message.Contains('\r'))
                 {
-                    ReceivedData data = ProcessData(_message);
+                    int end = _message.IndexOf('\r') + 1;
+                    ReceivedData data = ProcessData(_message.Substring(0, end));
 
                     // A NaN temperature marks a line that failed to parse, which is not passed on.
                     if (!float.IsNaN(data.Temperature))
@@ -165,7 +166,7 @@ namespace MiraRex
                             DataReceived(data);
                     }
 
-                    _message = string.Empty;
+                    _message = _message.Substring(end);
                 }
 
             }
@@ -217,6 +218,8 @@ namespace MiraRex
             {
                 _timer.Stop();
                 _timerSignalchecker.Stop();
+                _timer.Elapsed -= _timer_Elapsed;
+                _timerSignalchecker.Elapsed -= _timerSignalchecker_Elapsed;
                 _serial.Close();
             }
             catch { }
@@ -259,7 +262,8 @@ namespace MiraRex
             string[] temps = split1[0].Split(new char[] { ':' });
             try
             {
-                float.TryParse(temps[1], NumberStyles.Any, CultureInfo.InvariantCulture, out temp);
+                if (!float.TryParse(temps[1], NumberStyles.Any, CultureInfo.InvariantCulture, out temp))
+                    return new ReceivedData(float.NaN, float.NaN);
             }
             catch
             {

@@ -40,8 +40,9 @@ namespace MiraRex
         /// </summary>
         private static void GetVersion()
         {
-            WebClient webClient = new WebClient();
-            string data = webClient.DownloadString(_link);
+            string data;
+            using (WebClient webClient = new WebClient())
+                data = webClient.DownloadString(_link);
 
             // An empty response leaves _version null, so the Remove call in IsNewer then throws.
             if (data.Length > 0)

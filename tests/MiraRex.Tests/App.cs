@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Threading;
-using System.Timers;
 using System.Windows.Forms;
 using Xunit;
 
@@ -143,7 +142,7 @@ namespace MiraRex.Tests
 
         /// <summary>
         /// Closes the window, then gives SerialComm's static state back as a new process has it:
-        /// every Open adds its handlers again, and the next window must not inherit them.
+        /// every window adds its handlers again, and the next window must not inherit them.
         /// </summary>
         public void Dispose()
         {
@@ -152,9 +151,6 @@ namespace MiraRex.Tests
             foreach (string name in new[] { "DataReceived", "ConnectionLost", "ConnectionPoor", "ConnectionOk", "_message" })
                 typeof(SerialComm).GetField(name, Any).SetValue(null, null);
             typeof(SerialComm).GetField("_receivedCounter", Any).SetValue(null, 0);
-            foreach (string name in new[] { "_timer", "_timerSignalchecker" })
-                ((System.Timers.Timer)Get(typeof(SerialComm), name)).Elapsed -= (ElapsedEventHandler)Delegate.CreateDelegate(
-                    typeof(ElapsedEventHandler), typeof(SerialComm).GetMethod(name + "_Elapsed", Any));
             SerialComm.ResetMoves();
         }
     }

@@ -26,20 +26,27 @@ namespace MiraRex.Tests
             {
                 ReceivedData data = null;
                 SerialComm.DataReceived += received => data = received;
-                App.Reply("T:2350;B:3300\r");
+                // A read may end a reply and begin the next.
+                App.Reply("T:2400;B:3000\rT:23");
+                Assert.Equal(24f, data.Temperature);
+                App.Reply("50;B:3300\r");
                 Assert.Equal(23.5f, data.Temperature);
                 Assert.Equal(3300f, data.Battery);
                 Assert.Equal("signalok", app.Image("signal_label"));
                 Assert.Equal("bat_normal", app.Image("battery_label"));
 
-                // A rounded temperature of 100 drops the sample; a line of the wrong shape is not
-                // passed on at all.
+                // A rounded temperature of 100 drops the sample; a line of the wrong shape or with
+                // no temperature number is not passed on at all.
                 App.Reply("T:10000;B:2000\r");
                 data = null;
+                App.Reply("T:abc;B:2000\r");
                 App.Reply("T:2350;B:2000;x;y\r");
                 Assert.Null(data);
                 Assert.Equal("bat_normal", app.Image("battery_label"));
 
+                // A reopened link still counts one signal tick every 500 ms.
+                SerialComm.Close();
+                SerialComm.Open();
                 var silence = Stopwatch.StartNew();
                 App.Until(() => app.Image("signal_label") == "signal_poor");
                 Assert.True(silence.ElapsedMilliseconds > 2500);
@@ -58,6 +65,9 @@ namespace MiraRex.Tests
                 App.Sent("M250100100");
                 app.Frame("[100;600;1;200]\r\n");
                 App.Sent("M250199100");
+                app.Frame("[650;530;1;200]\r\n");
+                App.Sent("M250100100");
+                app.Frame("[1;2]\r\n");
                 Assert.True(app.Do(() => app.Control<CheckBox>("speed_checkBox").Checked));
 
                 // Only the first frame of a buffer is taken: Y down, slow, and not Y up.
