@@ -228,15 +228,13 @@ namespace MiraRex
                         SwitchSpeedButton(!speed_checkBox.Checked);
                         speed_checkBox.CheckedChanged += speed_checkBox_CheckedChanged;
                     }
-                    // The Right arrow calls X_neg and Left calls X_pos; those helper names are the
-                    // reverse of the SerialComm moves they send.
                     if (e.KeyCode == Keys.Right)
                     {
-                        X_neg();
+                        X_pos();
                     }
                     else if (e.KeyCode == Keys.Left)
                     {
-                        X_pos();
+                        X_neg();
                     }
 
                     if (e.KeyCode == Keys.Up)
@@ -460,7 +458,7 @@ namespace MiraRex
             // Stops array position updating, next command from Motor Driver IC will stop later the stage
             SerialComm.ResetMoves();
         }
-        private void X_neg()
+        private void X_pos()
 
         {
             
@@ -473,7 +471,7 @@ namespace MiraRex
             
 
         }
-        private void X_pos()
+        private void X_neg()
         {
             if (speed_checkBox.Checked) SerialComm.MoveX_neg_fast();
             else SerialComm.MoveX_neg_slow();
@@ -498,12 +496,12 @@ namespace MiraRex
 
         private void x_pos_button_MouseDown(object sender, MouseEventArgs e)
         {
-            X_neg();
+            X_pos();
         }
 
         private void x_neg_button_MouseDown(object sender, MouseEventArgs e)
         {
-            X_pos();
+            X_neg();
         }
 
         private void y_neg_button_MouseDown(object sender, MouseEventArgs e)
@@ -613,8 +611,8 @@ namespace MiraRex
             int y = Math.Abs(Y - 512);
             if (x > y)
             {
-                if (X < 300) X_neg();
-                else if (X > 700) X_pos();
+                if (X < 300) X_pos();
+                else if (X > 700) X_neg();
                 else SerialComm.ResetMoves();
 
 
