@@ -234,32 +234,32 @@ namespace MiraRex
         /// </summary>
         private static ReceivedData ProcessData(string received)
         {
-            float batter = float.NaN;
+            float battery = float.NaN;
             float temp = float.NaN;
 
-            string parsedtemp = received.Trim(new char[] {'\r'});
+            string line = received.Trim(new char[] {'\r'});
 
-            Console.WriteLine(parsedtemp);
+            Console.WriteLine(line);
 
-            string[] split1 = parsedtemp.Split(new char[] { ';' });
-            if (split1.Length != 2 && split1.Length != 3)
+            string[] fields = line.Split(new char[] { ';' });
+            if (fields.Length != 2 && fields.Length != 3)
             {
                 return new ReceivedData(float.NaN, float.NaN);
             }
 
-            string[] batterys = split1[1].Split(new char[] { ':' });
+            string[] batterys = fields[1].Split(new char[] { ':' });
             try
             {
-                // TryParse leaves batter at 0 on failure, not NaN; only a missing ':' value
+                // TryParse leaves battery at 0 on failure, not NaN; only a missing ':' value
                 // reaches the catch.
-                float.TryParse(batterys[1], NumberStyles.Any, CultureInfo.InvariantCulture, out batter);
+                float.TryParse(batterys[1], NumberStyles.Any, CultureInfo.InvariantCulture, out battery);
             }
             catch
             {
                 return new ReceivedData(float.NaN, float.NaN);
             }
 
-            string[] temps = split1[0].Split(new char[] { ':' });
+            string[] temps = fields[0].Split(new char[] { ':' });
             try
             {
                 if (!float.TryParse(temps[1], NumberStyles.Any, CultureInfo.InvariantCulture, out temp))
@@ -274,7 +274,7 @@ namespace MiraRex
             _receivedCounter = 0;
             if (ConnectionOk != null)
                 ConnectionOk();
-            return new ReceivedData(batter, temp / 100f);
+            return new ReceivedData(battery, temp / 100f);
 
         }
 
