@@ -19,15 +19,15 @@ namespace MiraRex
 
         public bool IsConnected { get { return _isConnected; } }
 
-        public JoystickComm(string _com)
+        public JoystickComm(string com)
         {
             // The literal "NONE" means no joystick; the port stays null and IsConnected stays
             // false.
-            if (_com != "NONE")
+            if (com != "NONE")
             {
                 try
                 {
-                    _serialport = new SerialPort(_com);
+                    _serialport = new SerialPort(com);
                     _serialport.DtrEnable = true;
                     _serialport.DataReceived += _serialport_DataReceived;
                     _serialport.Open();
@@ -44,8 +44,7 @@ namespace MiraRex
         private void _serialport_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort _sp = (SerialPort)sender;
-            string buffer = _sp.ReadExisting();
-            _buffer += buffer;
+            _buffer += _sp.ReadExisting();
 
             // Text is accumulated until a frame ending in "]\r\n" arrives; the whole buffer is
             // then parsed once and cleared, so a second frame in the same buffer is dropped.
@@ -72,9 +71,9 @@ namespace MiraRex
                 int data_x = Int32.Parse(data[0]);
                 int data_y = Int32.Parse(data[1]);
                 int button_state = Int32.Parse(data[2]);
-                int time = Int32.Parse(data[3]);
+                int speed = Int32.Parse(data[3]);
 
-                OnValueReceived?.Invoke(data_x, data_y, time, button_state);
+                OnValueReceived?.Invoke(data_x, data_y, speed, button_state);
             }
         }
 
