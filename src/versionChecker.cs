@@ -31,8 +31,7 @@ namespace MiraRex
         public static bool Check(string currentVersion)
         {
             // Network or parse failures from IsNewer are not caught here and reach the caller.
-            bool ret = IsNewer(currentVersion);
-            return ret;
+            return IsNewer(currentVersion);
         }
         
         /// <summary>
