@@ -157,7 +157,7 @@ namespace MiraRex
                 // of falling back to the default image.
                 if (_battery != 0)
                 {
-                    BatteryChange((int)data.Battery);
+                    BatteryChange(_battery);
                     if (_consoleForm != null)
                     {
                         _consoleForm.Add($"Temperature:\t{temp}\tBattery level\t{_battery}", color: 1);
@@ -426,8 +426,8 @@ namespace MiraRex
         
         private void home_button_Click(object sender, EventArgs e)
         {
-            var x = MessageBox.Show(@"Stage is about to move to end limits. Is it safe?", "Confirm move", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-            if (x == DialogResult.Yes)
+            var answer = MessageBox.Show(@"Stage is about to move to end limits. Is it safe?", "Confirm move", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+            if (answer == DialogResult.Yes)
             {
                 SerialComm.HomeProcedure();
                 
